@@ -6,7 +6,7 @@ public class Never_Sleep : MonoBehaviour
 	void Start () 
 	{
 		// Keeps the screen from dimming or locking while this scene runs.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;	
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;	
 	}
 
 }

@@ -9,7 +9,7 @@ public class tabletonly : MonoBehaviour
 	{
 		// Screen height in inches; below 3.1 the device counts as a phone. Example: 1920 px at 480
 		// dpi gives 4.0, a tablet.
-		float pantallagrande = (float)Screen.height/(float)Screen.dpi;
+		float pantallagrande = Screen.height/Screen.dpi;
 		if(pantallagrande < 3.1)
 		{
 			if(forTablet)
